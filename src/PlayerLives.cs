@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PlayerLives : MonoBehaviour
+{
+    public int currentLives = 3;
+
+    public void RemoveLife()
+    {
+        currentLives--;
+    }
+}
