@@ -26,12 +26,12 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            foreach (var s in Scripts().Where(s => !s.awoken))
+            foreach (var s in Active<MonoBehaviour>().Where(s => !s.awoken))
             {
                 s.awoken = true;
                 s.Call("Awake");
             }
-            foreach (var s in Scripts().Where(s => s.enabled && !s.started))
+            foreach (var s in Active<MonoBehaviour>().Where(s => s.enabled && !s.started))
             {
                 s.started = true;
                 s.Call("Start");
@@ -54,14 +54,15 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> Scripts()
+        // The components of type T on active objects.
+        internal static List<T> Active<T>()
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
         }
 
         static void Each(string method)
         {
-            foreach (var s in Scripts())
+            foreach (var s in Active<MonoBehaviour>())
             {
                 if (s.enabled && s.started && s.gameObject.activeInHierarchy)
                 {

@@ -26,7 +26,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Component
         {
-            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            return Engine.Active<T>().FirstOrDefault();
         }
 
         // Copies the object, its children and their components; fields that referred into the
