@@ -60,6 +60,12 @@ namespace UnityEngine
             return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
         }
 
+        // Compared by reference: under Object's == two destroyed transforms would match.
+        internal static List<GameObject> Children(GameObject o)
+        {
+            return objects.Where(c => ReferenceEquals(c.transform.parent, o.transform)).ToList();
+        }
+
         static void Each(string method)
         {
             foreach (var s in Active<MonoBehaviour>())
@@ -91,7 +97,7 @@ namespace UnityEngine
             }
             o.destroyed = true;
             objects.Remove(o);
-            objects.Where(c => ReferenceEquals(c.transform.parent, o.transform)).ToList().ForEach(Remove);
+            Children(o).ForEach(Remove);
             foreach (var s in o.components.OfType<MonoBehaviour>())
             {
                 routines.RemoveAll(r => r.owner == s);

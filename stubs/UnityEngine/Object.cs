@@ -58,7 +58,7 @@ namespace UnityEngine
 
         static void Copy(GameObject original, Dictionary<Object, Object> map)
         {
-            var children = Engine.objects.Where(o => o.transform.parent == original.transform).ToList();
+            var children = Engine.Children(original);
             var copy = (GameObject)original.MemberwiseClone();
             copy.components = new List<Component>();
             map[original] = copy;
