@@ -2,6 +2,15 @@ using UnityEngine;
 
 public class Bullet : MonoBehaviour
 {
+    private Vector3 velocity;
+
+    private void FixedUpdate()
+    {
+        // Taken before the physics step, whose contacts have already changed it by the time
+        // OnCollisionEnter2D runs.
+        velocity = GetComponent<Rigidbody2D>().velocity;
+    }
+
     private void OnCollisionEnter2D(Collision2D collision)
     {
         if (collision.gameObject.tag == "Barrier")
@@ -14,6 +23,7 @@ public class Bullet : MonoBehaviour
         {
             // Lets the bullet pass through an enemy and keep going, so one shot can hit several.
             Physics2D.IgnoreCollision(GetComponent<Collider2D>(), collision.gameObject.GetComponent<Collider2D>(), true);
+            GetComponent<Rigidbody2D>().velocity = velocity;
         }
     }
 }

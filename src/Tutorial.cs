@@ -162,6 +162,8 @@ public class Tutorial : MonoBehaviour
             if(screen[2].activeSelf || screen[3].activeSelf || screen[4].activeSelf)
             {
                 enemyInstance[i] = GameObject.Instantiate(enemyPrefab, enemyPosition[i], enemyRotation[i]);
+                if(screen[4].activeSelf)
+                    enemyInstance[i].transform.position += new Vector3(0, 2.0f);
             }
         }
 

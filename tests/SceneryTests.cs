@@ -12,9 +12,14 @@ public class SceneryTests : Scene
         bullet.AddComponent<Collider2D>();
         bullet.AddComponent<Bullet>();
         var enemy = Add<Collider2D>("Enemy");
+        body.velocity = new Vector3(0, 9);
+        Engine.Step(.05f);
+        // The physics step has already bounced it off the enemy.
+        body.velocity = new Vector3(0, -3);
         bullet.SendMessage("OnCollisionEnter2D", new Collision2D(enemy.gameObject));
         Assert.True(Physics2D.GetIgnoreCollision(bullet.GetComponent<Collider2D>(), enemy));
         Assert.Equal(RigidbodyConstraints2D.None, body.constraints);
+        Assert.Equal(new Vector3(0, 9), body.velocity);
 
         bullet.SendMessage("OnCollisionEnter2D", new Collision2D(new GameObject { tag = "Barrier" }));
         Assert.Equal(RigidbodyConstraints2D.FreezeAll, body.constraints);
