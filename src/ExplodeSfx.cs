@@ -10,7 +10,7 @@ public class ExplodeSfx : MonoBehaviour
         // Plays nothing without a source, at least one clip and a SoundController instance.
         if (explodeSource && explode.Length > 0 && SoundController.instance)
         {
-            SoundController.instance.RandomizeEnemy(explodeSource, explode);
+            SoundController.instance.RandomizeSfx(explodeSource, explode);
         }
     }
 }

@@ -19,7 +19,7 @@ public class SoundController : MonoBehaviour
     /// <summary>
     /// Plays one of the clips, picked at random, on the given source.
     /// </summary>
-    public void RandomizeEnemy(AudioSource source, AudioClip[] clips)
+    public void RandomizeSfx(AudioSource source, AudioClip[] clips)
     {
         source.clip = clips[Random.Range(0, clips.Length)];
         source.Play();
