@@ -22,7 +22,7 @@ public class BombExplode : MonoBehaviour
         {
             // Requires an Explode component on this object.
             GetComponent<Explode>().DestroyBomb();
-            Destroy(this.gameObject);
+            Destroy(gameObject);
         }
     }
 }

@@ -63,7 +63,7 @@ public class TutorialTests : Scene
         Assert.Equal(new Vector3(-1, 2), enemy.transform.position);
 
         Object.Destroy(enemy);
-        Run(1.5f);
+        Run(tutorial.respawnTime);
         Assert.True(tutorial.enemyInstance[0] == null);
         Run(.2f);
         Assert.Equal(new Vector3(-1, 2), tutorial.enemyInstance[0].transform.position);
